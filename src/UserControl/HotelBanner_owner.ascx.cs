@@ -79,7 +79,7 @@ public partial class UserControl_HotelBanner_owner : System.Web.UI.UserControl
         }
         else
         {
-            Session["User_name"] = null;
+            Session["UserName"] = null;
             Session["User_id"] = null;
             lblLogin.Text = "";
             btnLogin.Text = "SIGN IN";

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="OwnerHotelOffers.aspx.cs" Inherits="OwnerHotelOffers" %>
