@@ -1,0 +1,8 @@
+using System.Web.UI.WebControls;
+
+public partial class PromotionalOffers
+{
+    protected Label lblHotelName;
+    protected DataGrid DGOffers;
+    protected Label lblMsg;
+}
