@@ -1,0 +1,146 @@
+using Xunit;
+
+public class SignInTests
+{
+    [Fact]
+    public void OwnerIsSentToTheHotelList() =>
+        Assert.Equal("/OwnerHotelOffers.aspx", Browser.SignIn("owner").Location);
+
+    [Fact]
+    public void WrongPasswordGetsAMessage()
+    {
+        var b = new Browser();
+        b.Get("/OwnerLogin.aspx");
+        b.Post("/OwnerLogin.aspx", "txtUserName", "owner", "txtPassword", "wrong", "btnSignIn", "Sign In");
+        Assert.Null(b.Location);
+        Assert.Contains("Wrong user name or password", b.Page);
+    }
+
+    [Fact]
+    public void SignOutAndAnyLaterVisitGoToSignIn()
+    {
+        var b = Browser.SignIn("owner");
+        b.Get("/OwnerHotelOffers.aspx");
+        b.Post("/OwnerHotelOffers.aspx", "HotelBanner_owner1$btnLogin", "Sign Out");
+        Assert.Equal("/OwnerLogin.aspx", b.Location);
+        b.Get("/OwnerHotelOffers.aspx");
+        Assert.Equal("/OwnerLogin.aspx", b.Location);
+    }
+
+    [Fact]
+    public void OwnerWhoseRecordIsGoneIsSentToSignIn()
+    {
+        Browser.Sql("DELETE FROM Users WHERE \"UserName\" = 'gone'; INSERT INTO Users VALUES (DEFAULT, 'gone', 'gone', 'Owner', 1)");
+        var b = Browser.SignIn("gone");
+        Browser.Sql("DELETE FROM Users WHERE \"UserName\" = 'gone'");
+        b.Get("/OwnerHotelOffers.aspx");
+        Assert.Equal("/OwnerLogin.aspx", b.Location);
+    }
+}
+
+public class HotelListTests
+{
+    [Fact]
+    public void OwnerSeesOnlyTheirHotelsWithBannerPanelAndFooter()
+    {
+        var page = Browser.SignIn("other").Get("/OwnerHotelOffers.aspx");
+        Assert.Equal(["13", "14"], new Browser { Page = page }.HotelIds());
+        Assert.Matches("lblLogin\"[^>]*>2<.*value=\"Sign Out\"", page);
+        Assert.Contains("Owner Control Panel", page);
+        Assert.Contains("&copy; ONLINE HOTEL", page);
+    }
+
+    [Fact]
+    public void OffersLinksCarryEachHotel()
+    {
+        var page = Browser.SignIn("other").Get("/OwnerHotelOffers.aspx");
+        Assert.Equal(2, page.Split("OpenModal(&#39;PromotionalOffers.aspx?HotelID=13&amp;HotelName=Sea+View&#39;,&#39;650px&#39;").Length - 1);
+    }
+
+    [Fact]
+    public void PageTwoShowsTheEleventhHotelOn()
+    {
+        var b = Browser.SignIn("owner");
+        b.Get("/OwnerHotelOffers.aspx");
+        Assert.Equal(Browser.Range(1, 10), b.HotelIds());
+        b.PageTwo("/OwnerHotelOffers.aspx");
+        Assert.Equal(["11", "12"], b.HotelIds());
+    }
+
+    [Fact]
+    public void AdminSeesEveryHotel()
+    {
+        var b = Browser.SignIn("admin");
+        b.Get("/OwnerHotelOffers.aspx");
+        b.PageTwo("/OwnerHotelOffers.aspx");
+        Assert.Equal(Browser.Range(11, 14), b.HotelIds());
+    }
+
+    [Fact]
+    public void OwnerWithoutHotelsIsTold() =>
+        Assert.Contains("No Hotel Found!", Browser.SignIn("nohotel").Get("/OwnerHotelOffers.aspx"));
+
+    [Fact]
+    public void VisitWithoutReferrerIsNotAuthorised() =>
+        Assert.Contains("You are not authorised to view ON-LINE Control Panel", Browser.SignIn("owner").Get("/OwnerHotelOffers.aspx", false));
+}
+
+public class AppOwnerHotelListTests
+{
+    const string List = "/App/Owner/ownerhoteloffers.aspx";
+
+    static Browser SignIn(string user)
+    {
+        var b = Browser.SignIn(user, "/App/Owner/OwnerLogin.aspx?value=1");
+        b.Get(List);
+        return b;
+    }
+
+    [Fact]
+    public void HotelsAreNumberedAcrossPages()
+    {
+        var b = SignIn("owner");
+        Assert.Equal(Browser.Range(1, 10), System.Text.RegularExpressions.Regex.Matches(b.Page, @"<td>(\d+)</td>").Select(m => m.Groups[1].Value));
+        Assert.Contains("OpenModal('../../PromotionalOffers.aspx?HotelID=1&amp;HotelName=Palace+01'", b.Page);
+        b.PageTwo(List);
+        Assert.Equal(["11", "12"], System.Text.RegularExpressions.Regex.Matches(b.Page, @"<td>(\d+)</td>").Select(m => m.Groups[1].Value));
+    }
+
+    [Fact]
+    public void OwnerWithoutHotelsIsTold() =>
+        Assert.Contains("You don't have a hotel to your name at the specified location", SignIn("nohotel").Page);
+
+    [Fact]
+    public void AccessStatusThreeShowsNoListAndNoError()
+    {
+        var page = SignIn("agent").Page;
+        Assert.DoesNotContain("DGHotelList", page);
+        Assert.DoesNotContain("Error", page);
+        Assert.Contains("Sign Out", page);
+    }
+
+    [Fact]
+    public void UnsignedVisitIsSentToSignIn()
+    {
+        var b = new Browser();
+        b.Get(List);
+        Assert.Equal("/App/Owner/OwnerLogin.aspx", b.Location);
+        Assert.Contains("txtPassword", b.Get(b.Location));
+    }
+}
+
+public class PromotionalOffersTests
+{
+    [Fact]
+    public void ShowsOnlyThatHotelsOffers()
+    {
+        var page = new Browser().Get("/PromotionalOffers.aspx?HotelID=1&HotelName=Palace+01");
+        Assert.Contains("Palace 01", page);
+        Assert.Contains("Free breakfast", page);
+        Assert.DoesNotContain("Airport pick-up", page);
+    }
+
+    [Fact]
+    public void HotelWithoutOffersIsTold() =>
+        Assert.Contains("No promotional offers for this hotel", new Browser().Get("/PromotionalOffers.aspx?HotelID=2&HotelName=Palace+02"));
+}
