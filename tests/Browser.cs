@@ -31,12 +31,12 @@ public class Browser
         return b;
     }
 
-    public static string Sql(string command)
+    public static void Sql(string command)
     {
         var psql = Process.Start("psql", ["-h", "127.0.0.1", "-p", Environment.GetEnvironmentVariable("PGPORT") ?? "5433",
             "-U", "postgres", "-tAc", command]);
         psql.WaitForExit();
-        return psql.ExitCode == 0 ? "" : throw new Exception("psql failed");
+        if (psql.ExitCode != 0) throw new Exception("psql failed");
     }
 
     string Send(HttpMethod method, string path, bool referrer, HttpContent content)
@@ -48,7 +48,11 @@ public class Browser
         return Page = response.Content.ReadAsStringAsync().Result;
     }
 
-    public List<string> HotelIds() => Regex.Matches(Page, @"\[<b>(\d+)</b>\]").Select(m => m.Groups[1].Value).ToList();
+    public List<string> HotelIds() => Numbers(@"\[<b>(\d+)</b>\]");
+
+    public List<string> SerialNumbers() => Numbers(@"<td>(\d+)</td>");
+
+    List<string> Numbers(string pattern) => Regex.Matches(Page, pattern).Select(m => m.Groups[1].Value).ToList();
 
     public static List<string> Range(int from, int to) => Enumerable.Range(from, to - from + 1).Select(i => i.ToString()).ToList();
 }

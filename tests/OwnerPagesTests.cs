@@ -43,8 +43,9 @@ public class HotelListTests
     [Fact]
     public void OwnerSeesOnlyTheirHotelsWithBannerPanelAndFooter()
     {
-        var page = Browser.SignIn("other").Get("/OwnerHotelOffers.aspx");
-        Assert.Equal(["13", "14"], new Browser { Page = page }.HotelIds());
+        var b = Browser.SignIn("other");
+        var page = b.Get("/OwnerHotelOffers.aspx");
+        Assert.Equal(["13", "14"], b.HotelIds());
         Assert.Matches("lblLogin\"[^>]*>2<.*value=\"Sign Out\"", page);
         Assert.Contains("Owner Control Panel", page);
         Assert.Contains("&copy; ONLINE HOTEL", page);
@@ -100,10 +101,10 @@ public class AppOwnerHotelListTests
     public void HotelsAreNumberedAcrossPages()
     {
         var b = SignIn("owner");
-        Assert.Equal(Browser.Range(1, 10), System.Text.RegularExpressions.Regex.Matches(b.Page, @"<td>(\d+)</td>").Select(m => m.Groups[1].Value));
+        Assert.Equal(Browser.Range(1, 10), b.SerialNumbers());
         Assert.Contains("OpenModal('../../PromotionalOffers.aspx?HotelID=1&amp;HotelName=Palace+01'", b.Page);
         b.PageTwo(List);
-        Assert.Equal(["11", "12"], System.Text.RegularExpressions.Regex.Matches(b.Page, @"<td>(\d+)</td>").Select(m => m.Groups[1].Value));
+        Assert.Equal(["11", "12"], b.SerialNumbers());
     }
 
     [Fact]

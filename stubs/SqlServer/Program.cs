@@ -85,40 +85,36 @@ async Task Call(byte[] request, BinaryWriter w)
     try
     {
         await using var reader = await cmd.ExecuteReaderAsync();
-        var body = new MemoryStream();
-        var b = new BinaryWriter(body);
-        int rows = 0;
-        while (await reader.ReadAsync())
-        {
-            rows++;
-            b.Write((byte)0xD1);
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                object v = reader.GetValue(i);
-                var ft = reader.GetFieldType(i);
-                if (v is DBNull) { if (ft == typeof(int) || ft == typeof(bool)) b.Write((byte)0); else b.Write(-1L); }
-                else if (v is int n) { b.Write((byte)4); b.Write(n); }
-                else if (v is bool f) { b.Write((byte)1); b.Write(f); }
-                else
-                {
-                    var bytes = Encoding.Unicode.GetBytes(Convert.ToString(v));
-                    b.Write((long)bytes.Length);
-                    if (bytes.Length > 0) { b.Write(bytes.Length); b.Write(bytes); }
-                    b.Write(0);
-                }
-            }
-        }
-        w.Write((byte)0x81); w.Write((short)reader.FieldCount); // COLMETADATA
-        for (int i = 0; i < reader.FieldCount; i++)
+        var types = Enumerable.Range(0, reader.FieldCount).Select(reader.GetFieldType).ToArray();
+        w.Write((byte)0x81); w.Write((short)types.Length); // COLMETADATA
+        for (int i = 0; i < types.Length; i++)
         {
             w.Write(0); w.Write((short)1);
-            var ft = reader.GetFieldType(i);
-            w.Write(ft == typeof(int) ? new byte[] { 0x26, 4 } : ft == typeof(bool) ? new byte[] { 0x68, 1 }
+            w.Write(types[i] == typeof(int) ? new byte[] { 0x26, 4 } : types[i] == typeof(bool) ? new byte[] { 0x68, 1 }
                 : new byte[] { 0xE7, 0xFF, 0xFF, 9, 4, 0xD0, 0, 0x34 });
             var name = reader.GetName(i);
             w.Write((byte)name.Length); w.Write(Encoding.Unicode.GetBytes(name));
         }
-        w.Write(body.ToArray());
+        int rows = 0;
+        while (await reader.ReadAsync())
+        {
+            rows++;
+            w.Write((byte)0xD1); // ROW
+            for (int i = 0; i < types.Length; i++)
+            {
+                object v = reader.GetValue(i);
+                if (types[i] == typeof(int)) { if (v is int n) { w.Write((byte)4); w.Write(n); } else w.Write((byte)0); }
+                else if (types[i] == typeof(bool)) { if (v is bool f) { w.Write((byte)1); w.Write(f); } else w.Write((byte)0); }
+                else if (v is DBNull) w.Write(-1L);
+                else
+                {
+                    var bytes = Encoding.Unicode.GetBytes(Convert.ToString(v));
+                    w.Write((long)bytes.Length);
+                    if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
+                    w.Write(0);
+                }
+            }
+        }
         Done(w, 0xFE, rows);
     }
     catch (PostgresException e)
