@@ -39,7 +39,12 @@ async Task Serve(TcpClient client)
                 Done(w, 0xFD, 0);
             }
             else if (type == 0x03)
-                await Call(request, w);
+                try { await Call(request, w); }
+                catch (Exception e) when (e is PostgresException or NotSupportedException)
+                {
+                    reply.SetLength(0); // the call's error, not its partial reply
+                    Error(w, e is PostgresException p ? p.MessageText : e.Message);
+                }
             else
                 Error(w, "Only stored procedure calls are supported");
             await WriteMessage(stream, reply.ToArray());
@@ -82,45 +87,38 @@ async Task Call(byte[] request, BinaryWriter w)
         cmd.Parameters.Add(new NpgsqlParameter { Value = value });
     }
     cmd.CommandText = "SELECT * FROM " + procedure + "(" + string.Join(", ", names) + ")";
-    try
+    await using var reader = await cmd.ExecuteReaderAsync();
+    var types = Enumerable.Range(0, reader.FieldCount).Select(reader.GetFieldType).ToArray();
+    w.Write((byte)0x81); w.Write((short)types.Length); // COLMETADATA
+    for (int i = 0; i < types.Length; i++)
     {
-        await using var reader = await cmd.ExecuteReaderAsync();
-        var types = Enumerable.Range(0, reader.FieldCount).Select(reader.GetFieldType).ToArray();
-        w.Write((byte)0x81); w.Write((short)types.Length); // COLMETADATA
+        w.Write(0); w.Write((short)1);
+        w.Write(types[i] == typeof(int) ? new byte[] { 0x26, 4 } : types[i] == typeof(bool) ? new byte[] { 0x68, 1 }
+            : new byte[] { 0xE7, 0xFF, 0xFF, 9, 4, 0xD0, 0, 0x34 });
+        var name = reader.GetName(i);
+        w.Write((byte)name.Length); w.Write(Encoding.Unicode.GetBytes(name));
+    }
+    int rows = 0;
+    while (await reader.ReadAsync())
+    {
+        rows++;
+        w.Write((byte)0xD1); // ROW
         for (int i = 0; i < types.Length; i++)
         {
-            w.Write(0); w.Write((short)1);
-            w.Write(types[i] == typeof(int) ? new byte[] { 0x26, 4 } : types[i] == typeof(bool) ? new byte[] { 0x68, 1 }
-                : new byte[] { 0xE7, 0xFF, 0xFF, 9, 4, 0xD0, 0, 0x34 });
-            var name = reader.GetName(i);
-            w.Write((byte)name.Length); w.Write(Encoding.Unicode.GetBytes(name));
-        }
-        int rows = 0;
-        while (await reader.ReadAsync())
-        {
-            rows++;
-            w.Write((byte)0xD1); // ROW
-            for (int i = 0; i < types.Length; i++)
+            object v = reader.GetValue(i);
+            if (types[i] == typeof(int)) { if (v is int n) { w.Write((byte)4); w.Write(n); } else w.Write((byte)0); }
+            else if (types[i] == typeof(bool)) { if (v is bool f) { w.Write((byte)1); w.Write(f); } else w.Write((byte)0); }
+            else if (v is DBNull) w.Write(-1L);
+            else
             {
-                object v = reader.GetValue(i);
-                if (types[i] == typeof(int)) { if (v is int n) { w.Write((byte)4); w.Write(n); } else w.Write((byte)0); }
-                else if (types[i] == typeof(bool)) { if (v is bool f) { w.Write((byte)1); w.Write(f); } else w.Write((byte)0); }
-                else if (v is DBNull) w.Write(-1L);
-                else
-                {
-                    var bytes = Encoding.Unicode.GetBytes(Convert.ToString(v));
-                    w.Write((long)bytes.Length);
-                    if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
-                    w.Write(0);
-                }
+                var bytes = Encoding.Unicode.GetBytes(Convert.ToString(v));
+                w.Write((long)bytes.Length);
+                if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
+                w.Write(0);
             }
         }
-        Done(w, 0xFE, rows);
     }
-    catch (PostgresException e)
-    {
-        Error(w, e.MessageText);
-    }
+    Done(w, 0xFE, rows);
 }
 
 void Done(BinaryWriter w, byte token, long rows)
