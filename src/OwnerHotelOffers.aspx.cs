@@ -56,9 +56,9 @@ public partial class OwnerHotelOffers : System.Web.UI.Page
                     }
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    lblMsg.Text = ex.InnerException + ex.Message + ex.StackTrace;
+                    lblMsg.Text = "Error: the hotel list could not be loaded, please try again";
                 }
             }
             else

@@ -1,5 +1,8 @@
 using Xunit;
 
+// One test breaks the database's lookups for a moment, so none runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class SignInTests
 {
     [Fact]
@@ -78,6 +81,18 @@ public class HotelListTests
     }
 
     [Fact]
+    public void FailedLookupsShowNoInternals()
+    {
+        var b = Browser.SignIn("owner");
+        Browser.Sql("ALTER FUNCTION Admin_OnlineOwnerCheck RENAME TO Broken_Check; ALTER FUNCTION Admin_ShowHotelById RENAME TO Broken_ById");
+        try { b.Get("/OwnerHotelOffers.aspx"); }
+        finally { Browser.Sql("ALTER FUNCTION Broken_Check RENAME TO Admin_OnlineOwnerCheck; ALTER FUNCTION Broken_ById RENAME TO Admin_ShowHotelById"); }
+        Assert.Contains("Error: the owner could not be checked", b.Page);
+        Assert.Contains("Error: the hotel list could not be loaded", b.Page);
+        Assert.DoesNotContain("does not exist", b.Page);
+    }
+
+    [Fact]
     public void OwnerWithoutHotelsIsTold() =>
         Assert.Contains("No Hotel Found!", Browser.SignIn("nohotel").Get("/OwnerHotelOffers.aspx"));
 
@@ -105,6 +120,21 @@ public class AppOwnerHotelListTests
         Assert.Contains("OpenModal('../../PromotionalOffers.aspx?HotelID=1&amp;HotelName=Palace+01'", b.Page);
         b.PageTwo(List);
         Assert.Equal(["11", "12"], b.SerialNumbers());
+    }
+
+    [Fact]
+    public void NumbersHoldWhileAnotherOwnerLoadsTheList()
+    {
+        var pageTwos = new System.Collections.Concurrent.ConcurrentBag<string>();
+        Parallel.For(0, 8, i =>
+        {
+            var b = SignIn(i % 2 == 0 ? "owner" : "other");
+            var pageOne = b.Page;
+            for (int n = 0; n < 25; n++)
+                if (i % 2 == 0) { b.Page = pageOne; b.PageTwo(List); pageTwos.Add(string.Join(",", b.SerialNumbers())); }
+                else b.Get(List);
+        });
+        Assert.All(pageTwos, numbers => Assert.Equal("11,12", numbers));
     }
 
     [Fact]

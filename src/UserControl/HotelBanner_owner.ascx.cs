@@ -58,10 +58,10 @@ public partial class UserControl_HotelBanner_owner : System.Web.UI.UserControl
             }
 
         }
-        catch (Exception ex)
+        catch (Exception)
         {
 
-            lblMsg.Text = "Error: " + ex.InnerException + ex.Message + ex.StackTrace;
+            lblMsg.Text = "Error: the owner could not be checked, please try again";
 
 
 

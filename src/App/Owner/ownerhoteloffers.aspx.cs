@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 public partial class OwnerHotelOffers : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
-    static int slno;
+    int slno;
     protected void Page_Load(object sender, EventArgs e) {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
         Response.Cache.SetAllowResponseInBrowserHistory(false);
