@@ -32,7 +32,6 @@ public partial class OwnerHotelOffers : System.Web.UI.Page
                 try
                 {
                     DataTable Dt;
-                    Dt = new DataTable();
 
                     int OwnerId = Convert.ToInt32(Session["User_id"]);
 

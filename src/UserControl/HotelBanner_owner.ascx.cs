@@ -29,7 +29,7 @@ public partial class UserControl_HotelBanner_owner : System.Web.UI.UserControl
                 }
                 
 
-                DataTable Dt_Owner = new DataTable();
+                DataTable Dt_Owner;
                 int OwnerId_VerificationCheck;
                 
                 if (Session["User_id"] == null)

@@ -63,8 +63,7 @@ public partial class OwnerHotelOffers : System.Web.UI.Page, System.Web.SessionSt
             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("Hot_GetHotelIDForUser", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Connection = con;
-            System.Data.SqlClient.SqlParameter param = new System.Data.SqlClient.SqlParameter();
-            param = cmd.Parameters.Add("@UserName", SqlDbType.VarChar, 50);
+            System.Data.SqlClient.SqlParameter param = cmd.Parameters.Add("@UserName", SqlDbType.VarChar, 50);
             param.Value = Session["UserName"].ToString();
             System.Data.SqlClient.SqlDataAdapter dAdapter = new System.Data.SqlClient.SqlDataAdapter();
             DataSet ds = new DataSet();
